@@ -1,0 +1,7 @@
+namespace StartMenuManager.Core.DataStructures
+{
+    public class Action
+    {
+        public string Type { get; set; }
+    }
+}
